@@ -1,0 +1,30 @@
+using System.ComponentModel;
+using Caliburn.Micro;
+
+namespace WelviNo.Common
+{
+    public class TelsavelScreen : Screen, INotifyPropertyChanged
+    {
+        public TelsavelScreen()
+        {
+            base.DisplayName = "";
+        }
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected bool SetProperty<T>(ref T field, T value, string propertyName = null)
+        {
+            if (System.Object.Equals(field, value))
+                return false;
+            field = value;
+            this.RaisePropertyChanged(propertyName);
+            return true;
+        }
+
+        protected void RaisePropertyChanged(string propertyName = null)
+        {
+            var changed = this.PropertyChanged;
+            if (changed != null)
+                changed(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}
