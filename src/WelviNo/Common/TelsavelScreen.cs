@@ -11,7 +11,7 @@ namespace WelviNo.Common
         }
         public event PropertyChangedEventHandler PropertyChanged;
 
-        protected bool SetProperty<T>(ref T field, T value, string propertyName = null)
+        protected bool RaiseAndSetIfChanged<T>(ref T field, T value, string propertyName = null)
         {
             if (System.Object.Equals(field, value))
                 return false;

@@ -37,9 +37,9 @@ namespace WelviNo.Converter
         {
             var doubleResult = result.ToString(CultureInfo.GetCultureInfoByIetfLanguageTag("en-US"));
 
-            if (doubleResult.Contains("-"))
+            if (doubleResult.Contains("."))
             {
-                var decSeparatorPosition = doubleResult.IndexOf(',');
+                var decSeparatorPosition = doubleResult.IndexOf('.');
                 var rightPartLength = doubleResult.Substring(decSeparatorPosition).Length;
 
                 if (rightPartLength < 3)

@@ -26,13 +26,13 @@ namespace WelviNo.Views.MainView
             {
                 var eloEditorRootDir = EmergencyHelper.GetEmergencyRootDirectoryFromMod(App.ExeDirectory);
 
-                if (File.Exists(eloEditorRootDir + @"Elo_Editor_2.exe"))
+                if (File.Exists(eloEditorRootDir + @"\Elo_Editor_2.exe"))
                 {
-                    Process.Start(eloEditorRootDir + @"Elo_Editor_2.exe", "WelviNo.xml");
+                    Process.Start(eloEditorRootDir + @"\Elo_Editor_2.exe", "WelviNo.xml");
                 }
-                else if (File.Exists(eloEditorRootDir + @"Editor.exe"))
+                else if (File.Exists(eloEditorRootDir + @"\Editor.exe"))
                 {
-                    Process.Start(eloEditorRootDir + @"Editor.exe", "WelviNo.xml");
+                    Process.Start(eloEditorRootDir + @"\Editor.exe", "WelviNo.xml");
                 }
                 else
                 {
@@ -49,7 +49,7 @@ namespace WelviNo.Views.MainView
         {
             try
             {
-                Process.Start(App.ExeDirectory + @"WelviNo.mod\Emergency.exe");
+                Process.Start(App.ExeDirectory + @"\WelviNo.mod\Emergency.exe");
             }
             catch (System.Exception ex)
             {

@@ -4,21 +4,21 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Resources;
 
-namespace Properties
+namespace WelviNo.Properties
 {
     /// <summary>
     ///     Strongly typed access to the application's resources.
     /// </summary>
     [DebuggerNonUserCode]
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-    internal class ResourceStrings
+    internal class Resources
     {
-        private const string ResourceBaseName = "RESOURCE_BASE_NAME";
+        private const string ResourceBaseName = "WelviNo.Properties.Resources";
 
         private static ResourceManager _resourceManager;
         private static CultureInfo _culture;
 
-        internal ResourceStrings()
+        internal Resources()
         {
         }
 
@@ -29,7 +29,7 @@ namespace Properties
             {
                 if (ReferenceEquals(_resourceManager, null))
                 {
-                    var manager = new ResourceManager(ResourceBaseName, typeof(ResourceStrings).Assembly);
+                    var manager = new ResourceManager(ResourceBaseName, typeof(Resources).Assembly);
                     _resourceManager = manager;
                 }
                 return _resourceManager;
@@ -41,6 +41,26 @@ namespace Properties
         {
             get { return _culture; }
             set { _culture = value; }
+        }
+
+        internal static string BFHistoryDirectory
+        {
+            get { return ResourceManager.GetString("BFHistoryDirectory", Culture); }
+        }
+
+        internal static string ModDownloadLinkDefault
+        {
+            get { return ResourceManager.GetString("ModDownloadLinkDefault", Culture); }
+        }
+
+        internal static string ModFolderName
+        {
+            get { return ResourceManager.GetString("ModFolderName", Culture); }
+        }
+
+        internal static string SevenZipFullFilePath
+        {
+            get { return ResourceManager.GetString("SevenZipFullFilePath", Culture); }
         }
     }
 }
