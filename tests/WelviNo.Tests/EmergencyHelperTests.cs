@@ -39,7 +39,7 @@ namespace WelviNo.Tests
             var mod = Directory.CreateDirectory(Path.Combine(Root, "Config", "WelviNo")).FullName;
             var notAMod = Directory.CreateDirectory(Path.Combine(Root, "Data", "WelviNo")).FullName;
 
-            Assert.Equal(new DirectoryInfo(Root).FullName, EmergencyHelper.GetEmergencyRootDirectoryFromMod(mod));
+            Assert.Equal(Root, EmergencyHelper.GetEmergencyRootDirectoryFromMod(mod));
             Assert.Throws<Exception>(() => EmergencyHelper.GetEmergencyRootDirectoryFromMod(notAMod));
         }
     }
