@@ -9,7 +9,6 @@ namespace WelviNo.Common
         {
             base.DisplayName = "";
         }
-        public event PropertyChangedEventHandler PropertyChanged;
 
         protected bool RaiseAndSetIfChanged<T>(ref T field, T value, string propertyName = null)
         {
@@ -22,9 +21,7 @@ namespace WelviNo.Common
 
         protected void RaisePropertyChanged(string propertyName = null)
         {
-            var changed = this.PropertyChanged;
-            if (changed != null)
-                changed(this, new PropertyChangedEventArgs(propertyName));
+            NotifyOfPropertyChange(propertyName);
         }
     }
 }

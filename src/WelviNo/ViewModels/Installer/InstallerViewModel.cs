@@ -292,6 +292,10 @@ namespace WelviNo.ViewModels.Installer
         /// <param name="e"></param>
         private void WorkerCopyImport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            //A failed copy has already been reported by the progress handler, so nothing is extracted.
+            if (e.Error != null)
+                return;
+
             //Notify, that the copy process has been finished. This will update the xaml.
             CopyCompleted = true;
 
@@ -378,6 +382,7 @@ namespace WelviNo.ViewModels.Installer
             catch (System.Exception exception)
             {
                 _workerCopyImport.ReportProgress(-1, exception);
+                throw;
             }
         }
 
@@ -448,7 +453,7 @@ namespace WelviNo.ViewModels.Installer
 
             for (int i = 0; i < Application.Current.Windows.Count; i++)
             {
-                Window currentWindow = Application.Current.Windows[0];
+                Window currentWindow = Application.Current.Windows[i];
                 // ReSharper disable once SwitchStatementMissingSomeCases
                 if (currentWindow.TaskbarItemInfo is null)
                     currentWindow.TaskbarItemInfo = new TaskbarItemInfo();
@@ -468,7 +473,7 @@ namespace WelviNo.ViewModels.Installer
         {
             for (int i = 0; i < Application.Current.Windows.Count; i++)
             {
-                Window currentWindow = Application.Current.Windows[0];
+                Window currentWindow = Application.Current.Windows[i];
                 // ReSharper disable once SwitchStatementMissingSomeCases
                 if (currentWindow.TaskbarItemInfo is null)
                     currentWindow.TaskbarItemInfo = new TaskbarItemInfo();
@@ -485,7 +490,7 @@ namespace WelviNo.ViewModels.Installer
         private void ExtractDownloadedDataFile()
         {
             //Only extract as soon as both, copying and downloading, are done.
-            if (_workerCopyImport.IsBusy || _downloadWebClient.IsBusy || !DownloadCompleted)
+            if (_workerCopyImport.IsBusy || _downloadWebClient.IsBusy || !DownloadCompleted || !CopyCompleted)
                 return;
 
             string pathToLibDirectory = App.ExeDirectory;
@@ -636,7 +641,7 @@ namespace WelviNo.ViewModels.Installer
                 CheckEmFound = true;
                 EmergencyRootPath = path;
                 if (CheckFenladorFound == false) //only if fenlador hasn't been found
-                    CheckFenladorDir(Properties.Resources.ModFolderName); //check if fenlador-mod folder exists
+                    CheckFenladorDir(EmergencyRootPath + @"\" + Properties.Resources.ModFolderName); //check if fenlador-mod folder exists
 
             }
             //Check, if directory from manual selection has been found. Shows hand-icon messagebox.
@@ -706,7 +711,7 @@ namespace WelviNo.ViewModels.Installer
             //Check, if the dialog has been confirmed.
             if (isClosed.GetValueOrDefault() == true && isClosed != null)
             {
-                CheckFenladorDir(fenladorDirectoryResult.SelectedPath);
+                CheckFenladorDir(fenladorDirectoryResult.SelectedPath + @"\");
 
                 //If the selected directory is not valid -> display message
                 if (CheckFenladorFound == false)
