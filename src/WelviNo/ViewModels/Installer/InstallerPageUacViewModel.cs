@@ -3,7 +3,6 @@ using Caliburn.Micro;
 using WelviNo.Common;
 using WelviNo.EventArgs;
 using WelviNo.Helper;
-using Screen = System.Windows.Controls.UserControl;
 
 // ReSharper disable once CheckNamespace
 

@@ -13,7 +13,7 @@ using WelviNo.Helper;
 using WelviNo.Properties;
 using WelviNo.Views.Installer;
 using SevenZip;
-using Screen = System.Windows.Controls.UserControl;
+using System.Windows.Controls;
 
 // ReSharper disable once CheckNamespace
 
@@ -611,7 +611,7 @@ namespace WelviNo.ViewModels.Installer
         /// Fires the <see cref="OnNavigationRequest"/> event.
         /// </summary>
         /// <param name="page"></param>
-        public void NavigateToPage(Screen page)
+        public void NavigateToPage(UserControl page)
         {
             OnNavigationRequestHandler handler = OnNavigationRequest;
 

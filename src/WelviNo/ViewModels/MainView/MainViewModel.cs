@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using WelviNo.Common;
 using WelviNo.Helper;
-using Screen = System.Windows.Controls.UserControl;
 
 // ReSharper disable once CheckNamespace
 

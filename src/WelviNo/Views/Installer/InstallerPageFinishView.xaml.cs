@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Screen = System.Windows.Controls.UserControl;
 
 // ReSharper disable once CheckNamespace
 namespace WelviNo.Views.Installer
@@ -8,7 +7,7 @@ namespace WelviNo.Views.Installer
     /// <summary>
     /// Interaktionslogik für InstallerPageFinishView.xaml
     /// </summary>
-    public partial class InstallerPageFinishView : Screen
+    public partial class InstallerPageFinishView : UserControl
     {
         private App _root;
         /// <summary>
