@@ -47,9 +47,8 @@ namespace WelviNo
             }
 
             var exports = _container.GetExportedValues<object>(contract);
-            var exports1 = exports.Count();
 
-            if (exports1 > 0)
+            if (exports.Count() > 0)
                 return exports.First();
             throw new Exception(string.Format(" Keine Instanz gefunden für {0}.", contract));
         }

@@ -15,10 +15,7 @@ namespace WelviNo.Converter
             switch (param)
             {
                 case "k":
-                    var kValue = (double) size;
-                    var kbinBits = 1024;
-
-                    return FormatResult(Math.Round(kValue/kbinBits, 2), "K");
+                    return FormatResult(Math.Round(size/1024.0, 2), "K");
                 case "m":
                     return FormatResult(Math.Round(size/1024.0/1024.0, 2), "M");
                 case "g":

@@ -493,10 +493,8 @@ namespace WelviNo.ViewModels.Installer
             if (_workerCopyImport.IsBusy || _downloadWebClient.IsBusy || !DownloadCompleted || !CopyCompleted)
                 return;
 
-            string pathToLibDirectory = App.ExeDirectory;
-
             //set path to 7z-library directory
-            SevenZipCompressor.SetLibraryPath(pathToLibDirectory + Resources.SevenZipFullFilePath);
+            SevenZipCompressor.SetLibraryPath(App.ExeDirectory + Resources.SevenZipFullFilePath);
 
             //create new instance of SevenZipExtractor
             SevenZipExtractor extractor = new SevenZipExtractor(_fileName);
@@ -531,8 +529,7 @@ namespace WelviNo.ViewModels.Installer
             }
 
             //Removing close event handler cuz installation is finally completed.
-            Window ww = Application.Current.Windows[0];
-            ww.Closing -= OnWindowClosing;
+            Application.Current.Windows[0].Closing -= OnWindowClosing;
 
             ChangeWindowTaskBarState(TaskbarItemProgressState.None);
 
@@ -600,8 +597,7 @@ namespace WelviNo.ViewModels.Installer
             }
 
             //Removing close event handler cuz installation process is cancelled.
-            Window ww = Application.Current.Windows[0];
-            ww.Closing -= OnWindowClosing;
+            Application.Current.Windows[0].Closing -= OnWindowClosing;
 
             //navigate user to InstallerPageFailedView
             NavigateToPage(new InstallerPageFailedView(ExceptionMessage));
@@ -795,8 +791,7 @@ namespace WelviNo.ViewModels.Installer
         public void StartInstallation()
         {
             //adding Closing-Event handler as soon as installation process begins, so the user has to confirm an abort.
-            Window ww = Application.Current.Windows[0];
-            ww.Closing += OnWindowClosing;
+            Application.Current.Windows[0].Closing += OnWindowClosing;
 
             //Files in ../import
             const string pattern = @"*";
