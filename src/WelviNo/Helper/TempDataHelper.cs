@@ -13,8 +13,8 @@ namespace WelviNo.Helper
 
             foreach (var file in files)
             {
-                var temp = new FileInfo(file);
-                if (DateTime.UtcNow.Subtract(temp.LastWriteTimeUtc).Days <= maxAge) continue;
+                var fileInfo = new FileInfo(file);
+                if (DateTime.UtcNow.Subtract(fileInfo.LastWriteTimeUtc).Days <= maxAge) continue;
 
                 try
                 {

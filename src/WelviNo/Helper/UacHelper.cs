@@ -53,18 +53,18 @@ namespace WelviNo.Helper
         /// </summary>
         public static bool CanWriteInDirectory(string path)
         {
-            var dir = new FileInfo(path + "/Test.txt");
+            var testFile = new FileInfo(path + "/Test.txt");
             try
             {
-                if (dir.Exists)
+                if (testFile.Exists)
                 {
-                    dir.Delete();
+                    testFile.Delete();
                     return true;
                 }
 
-                using (var stream = dir.CreateText())
+                using (var stream = testFile.CreateText())
                 {}
-                dir.Delete();
+                testFile.Delete();
                 return true;
             }
             catch (UnauthorizedAccessException)

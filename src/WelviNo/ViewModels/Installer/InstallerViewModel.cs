@@ -351,8 +351,8 @@ namespace WelviNo.ViewModels.Installer
             //Get an instance of CopyFilesEventArgs from DoWork method arguments. 
             CopyFilesEventArgs arguments = (CopyFilesEventArgs) e.Argument;
 
-            //ProgressPercentage, progress percentage
-            double pp = 0;
+            //Number of files copied so far
+            double copiedFiles = 0;
 
             try
             {
@@ -373,10 +373,10 @@ namespace WelviNo.ViewModels.Installer
                     File.Copy(file, arguments.Destination + @"\" + fileMod, true);
 
                     //Report back current progress as Integer.
-                    _workerCopyImport.ReportProgress((int) Math.Round(((pp / arguments.Files.Count) * 100), 0));
+                    _workerCopyImport.ReportProgress((int) Math.Round(((copiedFiles / arguments.Files.Count) * 100), 0));
 
-                    //increasing progress percentage
-                    pp++;
+                    //one more file has been copied
+                    copiedFiles++;
                 }
             }
             catch (System.Exception exception)
@@ -683,15 +683,15 @@ namespace WelviNo.ViewModels.Installer
         /// </summary>
         public void ShowChooseEmDirDialog()
         {
-            VistaFolderBrowserDialog emDirectoryResult = new VistaFolderBrowserDialog();
+            VistaFolderBrowserDialog emDirectoryDialog = new VistaFolderBrowserDialog();
             //show dialog
-            bool? isClosed = emDirectoryResult.ShowDialog();
+            bool? dialogResult = emDirectoryDialog.ShowDialog();
 
             //Check, if the dialog has been confirmed.
-            if (isClosed.GetValueOrDefault() == true && isClosed != null)
+            if (dialogResult.GetValueOrDefault() == true && dialogResult != null)
             {
                 //passing result of dialog to CheckEmDir method.
-                CheckEmDir(emDirectoryResult.SelectedPath, true);
+                CheckEmDir(emDirectoryDialog.SelectedPath, true);
             }
         }
 
@@ -701,13 +701,13 @@ namespace WelviNo.ViewModels.Installer
         /// </summary>
         public void ShowChooseFenladorDirDialog()
         {
-            VistaFolderBrowserDialog fenladorDirectoryResult = new VistaFolderBrowserDialog();
+            VistaFolderBrowserDialog fenladorDirectoryDialog = new VistaFolderBrowserDialog();
 
-            bool? isClosed = fenladorDirectoryResult.ShowDialog();
+            bool? dialogResult = fenladorDirectoryDialog.ShowDialog();
             //Check, if the dialog has been confirmed.
-            if (isClosed.GetValueOrDefault() == true && isClosed != null)
+            if (dialogResult.GetValueOrDefault() == true && dialogResult != null)
             {
-                CheckFenladorDir(fenladorDirectoryResult.SelectedPath + @"\");
+                CheckFenladorDir(fenladorDirectoryDialog.SelectedPath + @"\");
 
                 //If the selected directory is not valid -> display message
                 if (CheckFenladorFound == false)
